@@ -68,7 +68,7 @@ namespace UnityEngine
 			return component;
 		}
 
-		/// <summary>Calls the named method on each script of this object, private or not.</summary>
+		/// <summary>Calls the named method on each script of this object, private or not, after its Start.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (var script in components.OfType<MonoBehaviour>())
