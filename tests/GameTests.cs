@@ -8,12 +8,12 @@ public class GameTests
 {
 	const string Mobile = "walk 0 1\nwait 43\n";
 
-	static string[] Run(string moves, params string[] args)
+	static string[] Run(string moves)
 	{
 		var output = new StringWriter();
 		Console.SetIn(new StringReader(moves));
 		Console.SetOut(output);
-		Program.Main(args);
+		Program.Main([]);
 		return output.ToString().Trim().Split('\n');
 	}
 
