@@ -31,10 +31,11 @@ public class runPoison : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-		// Over the last 2 seconds of green poison the twirl shrinks linearly, e.g. 1 second left
+		// Over the last 2 seconds of poison the twirl shrinks linearly, e.g. 1 second left
 		// gives radius (0.225, 0.2).
-		if (player.timePoisonGreen<2){
-				twirl.radius = new Vector2(0.45f, 0.4f)* (player.timePoisonGreen/2);
+		float timePoison = Mathf.Max(player.timePoisonGreen, Mathf.Max(player.timePoisonYellow, player.timePoisonPurple));
+		if (timePoison<2){
+				twirl.radius = new Vector2(0.45f, 0.4f)* (timePoison/2);
 		}	
 	}
 

@@ -49,6 +49,7 @@ public class GameTests
 	public void YellowReversesUntilItsTimerRunsOut()
 	{
 		var lines = Run(Mobile + "enter yellow\nleave\nwait 5\nwait 1\n");
+		Assert.Contains("twirl=0.45,0.40", lines[2]);
 		Assert.True(Z(lines[2]) < Z(lines[1]));
 		Assert.True(Z(lines[5]) > Z(lines[4]));
 	}
